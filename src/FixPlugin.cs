@@ -35,7 +35,7 @@ namespace WatcherDevtoolsFix
             inited = true;
         }
 
-        private void PanelCtorFix(MonoMod.Cil.ILContext il)
+        private void PanelCtorFix(ILContext il)
         {
             ILCursor g = new ILCursor(il);
             if (g.TryGotoNext(MoveType.After,i=>i.MatchLdstr("font")))
