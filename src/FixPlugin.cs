@@ -37,13 +37,13 @@ namespace WatcherDevtoolsFix
 
         private void PanelCtorFix(ILContext il)
         {
-            ILCursor g = new ILCursor(il);
-            if (g.TryGotoNext(MoveType.After,i=>i.MatchLdstr("font")))
+            ILCursor cursor = new ILCursor(il);
+            if (cursor.TryGotoNext(MoveType.After,i=>i.MatchLdstr("font")))
             {
                 // The delegate pops the "font" string just pushed and pushes the game's current
                 // font name instead, so the constructor gets the live font. If the literal is not
                 // found, the constructor is left unchanged.
-                g.EmitDelegate<Func<string, string>>(E => Custom.GetFont());
+                cursor.EmitDelegate<Func<string, string>>(_ => Custom.GetFont());
             }
         }
     }
